@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace Normenex.NAS.Objects.Dtso
+{
+    [CollectionDataContract]
+    public class DomainCollection : List<Domain>
+    {
+        
+    }
+}

@@ -1,0 +1,14 @@
+/*
+ * List of LicenseCheckResult that serializes as one collection data contract.
+ */
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace Normenex.NAS.Objects.Dtso
+{
+    [CollectionDataContract]
+    public class LicenseCheckResultCollection : List<LicenseCheckResult>
+    {
+        public LicenseCheckResultCollection() { }
+    }
+}

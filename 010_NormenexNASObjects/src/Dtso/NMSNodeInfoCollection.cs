@@ -1,0 +1,13 @@
+/*
+ * Serializable list of NMSNodeInfo items, exchanged as one collection contract.
+ */
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace Normenex.NAS.Objects.Dtso
+{
+ 	[CollectionDataContract]
+	public class NMSNodeInfoCollection : List<NMSNodeInfo>
+	{
+ 	}
+}

@@ -1,0 +1,13 @@
+/*
+ * Serializes a list of SpeechWord records as one collection element holding repeated items.
+ */
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace Normenex.NAS.Objects.Dtso
+{
+    [CollectionDataContract()]
+    public class SpeechWordCollection : List<SpeechWord>
+    {
+    }
+}

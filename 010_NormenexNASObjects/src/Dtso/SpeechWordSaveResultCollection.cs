@@ -1,0 +1,14 @@
+/*
+ * Serializes a list of SpeechWordSaveResult records as one collection element holding repeated
+ * items.
+ */
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace Normenex.NAS.Objects.Dtso
+{
+    [CollectionDataContract()]
+    public class SpeechWordSaveResultCollection : List<SpeechWordSaveResult>
+    {
+    }
+}

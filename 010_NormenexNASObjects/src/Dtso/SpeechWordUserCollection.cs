@@ -1,0 +1,13 @@
+/*
+ * Serializes a list of SpeechWordUser records as one collection element holding repeated items.
+ */
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace Normenex.NAS.Objects.Dtso
+{
+    [CollectionDataContract()]
+    public class SpeechWordUserCollection : List<SpeechWordUser>
+    {
+    }
+}
