@@ -1,0 +1,37 @@
+/*
+ * The start program: it plays the host's part (there is no COM here). Each command creates the
+ * real classes of one part and calls them in the order the host does, printing what they return.
+ */
+using System;
+using System.IO;
+using System.Linq;
+using System.Runtime.Serialization;
+using System.Text;
+using System.Xml;
+
+public static partial class Program
+{
+    const string Usage = "usage: start nas <uid>...";
+
+    public static int Main(string[] args)
+    {
+        switch (args.FirstOrDefault())
+        {
+            case "nas":
+                return Nas(args.Skip(1).Select(int.Parse).ToList());
+        }
+        Console.Error.WriteLine(Usage);
+        return 2;
+    }
+
+    /// Writes an object as the service does, through its DataContract.
+    static string ToXml(object value)
+    {
+        var text = new StringBuilder();
+        using (var writer = XmlWriter.Create(text, new XmlWriterSettings { Indent = true, OmitXmlDeclaration = true }))
+        {
+            new DataContractSerializer(value.GetType()).WriteObject(writer, value);
+        }
+        return text.ToString();
+    }
+}
