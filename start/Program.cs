@@ -11,12 +11,15 @@ using System.Xml;
 
 public static partial class Program
 {
-    const string Usage = "usage: start nas <uid>...";
+    const string Usage = "usage: start keyvault <vault uri> <client id> <client secret> <text>\n"
+        + "       start nas <uid>...";
 
     public static int Main(string[] args)
     {
         switch (args.FirstOrDefault())
         {
+            case "keyvault" when args.Length == 5:
+                return KeyVault(args[1], args[2], args[3], args[4]);
             case "nas":
                 return Nas(args.Skip(1).Select(int.Parse).ToList());
         }
