@@ -9,7 +9,7 @@ cd "$(dirname "$0")"
 up() { (exec 3<>/dev/tcp/127.0.0.1/8201) 2>/dev/null; }
 up && exit 0
 host=${KEYVAULT_TOKEN_HOST:-login.microsoftonline.com}
-dir=obj/certs
+dir=~/.config/.mono/keyvault-stand-in
 mkdir -p "$dir" ~/.config/.mono/httplistener
 if [ ! -f "$dir/ca.crt" ]; then
   openssl req -x509 -newkey rsa:2048 -nodes -days 365 -subj "/CN=key vault stand-in CA" \
