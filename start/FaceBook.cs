@@ -3,24 +3,28 @@ using velvanex;
 
 public static partial class Program
 {
-    /// 002: Connect (the login dialog opens when no token is given), two posts, the session, then a
-    /// post after Disconnect.
-    static int FaceBook(string appId, string accessToken, string text1, string text2)
+    /// 002: Connect with no token (the login dialog opens), a post and the session; then, as a host
+    /// that kept the session, Connect with that token (no dialog), a post, Disconnect and a post
+    /// after it.
+    static int FaceBook(string appId, string text1, string text2)
     {
         IFaceBookSvr facebook = new FaceBookWrapper();
-        string result = facebook.Connect("Facebook", appId, accessToken);
+        string result = facebook.Connect("Facebook", appId, "");
         Console.WriteLine("Connect: " + result);
         if (result != "")
         {
             return 1;
         }
         Console.WriteLine("PostToWall: " + facebook.PostToWall(text1));
-        Console.WriteLine("PostToWall: " + facebook.PostToWall(text2));
         string session = null;
         facebook.GetSession(ref session);
         Console.WriteLine("GetSession: " + session);
-        facebook.Disconnect();
-        Console.WriteLine("PostToWall after Disconnect: " + facebook.PostToWall(text1));
+
+        IFaceBookSvr again = new FaceBookWrapper();
+        Console.WriteLine("Connect with the session: " + again.Connect("Facebook", appId, session));
+        Console.WriteLine("PostToWall: " + again.PostToWall(text2));
+        again.Disconnect();
+        Console.WriteLine("PostToWall after Disconnect: " + again.PostToWall(text1));
         return 0;
     }
 }

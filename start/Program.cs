@@ -13,7 +13,7 @@ public static partial class Program
 {
     const string Usage = "usage: start keyvault <vault uri> <client id> <client secret> <text>\n"
         + "       start nas <uid>...\n"
-        + "       start facebook <app id> <access token or \"\"> <text> <text>";
+        + "       start facebook <app id> <text> <text>";
 
     public static int Main(string[] args)
     {
@@ -21,8 +21,8 @@ public static partial class Program
         {
             case "keyvault" when args.Length == 5:
                 return KeyVault(args[1], args[2], args[3], args[4]);
-            case "facebook" when args.Length == 5:
-                return FaceBook(args[1], args[2], args[3], args[4]);
+            case "facebook" when args.Length == 4:
+                return FaceBook(args[1], args[2], args[3]);
             case "nas":
                 return Nas(args.Skip(1).Select(int.Parse).ToList());
         }

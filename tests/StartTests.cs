@@ -1,5 +1,9 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Facebook;
+using velvanex;
 using Xunit;
 
 public class StartTests
@@ -42,5 +46,51 @@ public class StartTests
         output = Run(0, "keyvault", "http://127.0.0.1:8201", "dragon-client", "dragon-secret", "dictated text");
         Assert.Contains("Decrypt: dictated text", output);
         Assert.DoesNotContain("Encrypt: " + System.Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("dictated text")), output);
+    }
+
+    /// Does what the user does in the dialog of type T that the command opens.
+    static string RunWithDialog<T>(Action<T> user, int exitCode, params string[] args) where T : Form
+    {
+        var timer = new Timer { Interval = 200 };
+        timer.Tick += (sender, e) =>
+        {
+            T dialog = Application.OpenForms.OfType<T>().FirstOrDefault();
+            if (dialog != null)
+            {
+                timer.Stop();
+                user(dialog);
+            }
+        };
+        timer.Start();
+        try
+        {
+            return Run(exitCode, args);
+        }
+        finally
+        {
+            timer.Dispose();
+        }
+    }
+
+    [Fact]
+    public void FacebookCommandSignsInThroughTheDialogAndPosts()
+    {
+        string output = RunWithDialog<LoginDialog>(dialog =>
+        {
+            dialog.txtEndAddress.Text = File.ReadAllText(Path.Combine(FacebookClient.StoreFolder, "login-app-17.txt"));
+            dialog.AcceptButton.PerformClick();
+        }, 0, "facebook", "app-17", "first text", "second text");
+        string token = output.Split('\n').Single(line => line.StartsWith("GetSession: ")).Substring(12).Trim();
+        Assert.Equal(new[] { "first text", "second text" },
+            File.ReadAllLines(Path.Combine(FacebookClient.StoreFolder, "feed", token)).Select(line => line.Split('\t')[1]));
+        Assert.Contains("Connect with the session: \nPostToWall: \n", output.Replace("\r", ""));
+        Assert.Contains("PostToWall after Disconnect: Error: Need authentication to Facebook before posting", output);
+
+        output = RunWithDialog<LoginDialog>(dialog =>
+        {
+            dialog.txtEndAddress.Text = "https://www.facebook.com/connect/login_success.html?error=access_denied&error_description=Permissions+error";
+            dialog.AcceptButton.PerformClick();
+        }, 1, "facebook", "app-17", "first text", "second text");
+        Assert.Contains("Connect: Permissions error", output);
     }
 }
