@@ -13,7 +13,8 @@ public static partial class Program
 {
     const string Usage = "usage: start keyvault <vault uri> <client id> <client secret> <text>\n"
         + "       start nas <uid>...\n"
-        + "       start facebook <app id> <text> <text>";
+        + "       start facebook <app id> <text> <text>\n"
+        + "       start twitter <consumer key> <consumer secret> <text> <text>";
 
     public static int Main(string[] args)
     {
@@ -23,6 +24,8 @@ public static partial class Program
                 return KeyVault(args[1], args[2], args[3], args[4]);
             case "facebook" when args.Length == 4:
                 return FaceBook(args[1], args[2], args[3]);
+            case "twitter" when args.Length == 5:
+                return Twitter(args[1], args[2], args[3], args[4]);
             case "nas":
                 return Nas(args.Skip(1).Select(int.Parse).ToList());
         }

@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Facebook;
+using jallatra;
+using TweetSharp;
 using velvanex;
 using Xunit;
 
@@ -92,5 +94,28 @@ public class StartTests
             dialog.AcceptButton.PerformClick();
         }, 1, "facebook", "app-17", "first text", "second text");
         Assert.Contains("Connect: Permissions error", output);
+    }
+
+    [Fact]
+    public void TwitterCommandTakesThePinAndPostsWithTheReturnedTokens()
+    {
+        string page = Path.Combine(TwitterService.StoreFolder, "authorize-consumer-9.txt");
+        string output = RunWithDialog<ClsAuthorizationForm>(dialog =>
+        {
+            dialog.txtPIN.Text = File.ReadAllText(page).Substring(5).Trim();
+            dialog.AcceptButton.PerformClick();
+        }, 0, "twitter", "consumer-9", "secret", "first tweet", "first tweet");
+        Assert.Contains("PostToWall: OK\nPostToWall: DuplicatePost\n", output.Replace("\r", ""));
+
+        output = RunWithDialog<ClsAuthorizationForm>(dialog =>
+        {
+            dialog.txtPIN.Text = "0";
+            dialog.AcceptButton.PerformClick();
+        }, 1, "twitter", "consumer-9", "secret", "first tweet", "second tweet");
+        Assert.Contains("Exception: Error: TwitterService.GetAccessToken failed. Reason: Invalid request token or oauth_verifier.", output);
+        Assert.Contains("LastError: [JALLATRA] System.Exception: Error: TwitterService.GetAccessToken failed.", output);
+
+        output = Run(1, "twitter", "", "secret", "first tweet", "second tweet");
+        Assert.Contains("ArgumentException: Error: Parameter should be valid not empty string", output);
     }
 }
