@@ -14,7 +14,8 @@ public static partial class Program
     const string Usage = "usage: start keyvault <vault uri> <client id> <client secret> <text>\n"
         + "       start nas <uid>...\n"
         + "       start facebook <app id> <text> <text>\n"
-        + "       start twitter <consumer key> <consumer secret> <text> <text>";
+        + "       start twitter <consumer key> <consumer secret> <text> <text>\n"
+        + "       start gmail <caption> <language>...";
 
     public static int Main(string[] args)
     {
@@ -26,6 +27,8 @@ public static partial class Program
                 return FaceBook(args[1], args[2], args[3]);
             case "twitter" when args.Length == 5:
                 return Twitter(args[1], args[2], args[3], args[4]);
+            case "gmail" when args.Length > 2:
+                return Gmail(args[1], args.Skip(2).ToArray());
             case "nas":
                 return Nas(args.Skip(1).Select(int.Parse).ToList());
         }

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Facebook;
 using jallatra;
@@ -117,5 +119,30 @@ public class StartTests
 
         output = Run(1, "twitter", "", "secret", "first tweet", "second tweet");
         Assert.Contains("ArgumentException: Error: Parameter should be valid not empty string", output);
+    }
+
+    /// The code that the sign-in page shows, as the user reads it from the page's title.
+    static string SignInCode()
+    {
+        string page = new WebClient().DownloadString("https://accounts.google.com/o/oauth2/auth?client_id=YOUR_CLIENT_ID&redirect_uri=urn:ietf:wg:oauth:2.0:oob&response_type=code");
+        return Regex.Match(page, "<title>Success code=([^<]*)</title>").Groups[1].Value;
+    }
+
+    [Fact]
+    public void GmailCommandExchangesTheCodeThatTheSignInPageShows()
+    {
+        string first = SignInCode();
+        Console.SetIn(new StringReader(first + "\n" + SignInCode() + "\n"));
+        string output = Run(0, "gmail", "work", "ENX", "DEU");
+        Assert.Contains("LoginForm: Gmail (work)", output);
+        Assert.Contains("/o/oauth2/auth?hl=en&", output);
+        Assert.Contains("/o/oauth2/auth?hl=de&", output);
+        Assert.Equal(2, Regex.Matches(output, @"refreshToken: 1/\w+ accessToken: ya29\.\w+").Count);
+
+        // A code is exchanged once: the second time Post gives its error text, which is no JSON.
+        Console.SetIn(new StringReader(first + "\n"));
+        output = Run(1, "gmail", "", "FRA");
+        Assert.Contains("LoginForm: Gmail\n", output.Replace("\r", ""));
+        Assert.Contains("processAuthorizationCode failed: JsonReaderException", output);
     }
 }

@@ -8,7 +8,7 @@
  *   library makes first, and the client-credentials token request; a wrong client id or secret
  *   is refused with invalid_client.
  * Usage: KeyVaultServer <vault prefix> <token prefix> <authority> <client id> <client secret>
- *   e.g. http://127.0.0.1:8201/ https://+:443/ https://login.microsoftonline.com/tenant id secret
+ *   e.g. http://127.0.0.1:8201/ https://login.microsoftonline.com:443/ https://login.microsoftonline.com/tenant id secret
  */
 using System;
 using System.Collections.Generic;
