@@ -15,7 +15,8 @@ public static partial class Program
         + "       start nas <uid>...\n"
         + "       start facebook <app id> <text> <text>\n"
         + "       start twitter <consumer key> <consumer secret> <text> <text>\n"
-        + "       start gmail <caption> <language>...";
+        + "       start gmail <caption> <language>...\n"
+        + "       start drive <index>...";
 
     public static int Main(string[] args)
     {
@@ -29,6 +30,8 @@ public static partial class Program
                 return Twitter(args[1], args[2], args[3], args[4]);
             case "gmail" when args.Length > 2:
                 return Gmail(args[1], args.Skip(2).ToArray());
+            case "drive" when args.Length > 1:
+                return Drive(args.Skip(1).Select(int.Parse).ToArray());
             case "nas":
                 return Nas(args.Skip(1).Select(int.Parse).ToList());
         }

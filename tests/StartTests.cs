@@ -122,9 +122,9 @@ public class StartTests
     }
 
     /// The code that the sign-in page shows, as the user reads it from the page's title.
-    static string SignInCode()
+    static string SignInCode(string client = "YOUR_CLIENT_ID")
     {
-        string page = new WebClient().DownloadString("https://accounts.google.com/o/oauth2/auth?client_id=YOUR_CLIENT_ID&redirect_uri=urn:ietf:wg:oauth:2.0:oob&response_type=code");
+        string page = new WebClient().DownloadString("https://accounts.google.com/o/oauth2/auth?client_id=" + client + "&redirect_uri=urn:ietf:wg:oauth:2.0:oob&response_type=code");
         return Regex.Match(page, "<title>Success code=([^<]*)</title>").Groups[1].Value;
     }
 
@@ -144,5 +144,42 @@ public class StartTests
         output = Run(1, "gmail", "", "FRA");
         Assert.Contains("LoginForm: Gmail\n", output.Replace("\r", ""));
         Assert.Contains("processAuthorizationCode failed: JsonReaderException", output);
+    }
+
+    [Fact]
+    public void DriveCommandListsAndFetchesTheFilesOfTheDrive()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "google-drive-standin"), log = Path.GetTempFileName();
+        foreach (string file in Directory.GetFiles(folder, "*", SearchOption.AllDirectories))
+            File.Delete(file);
+        File.WriteAllText(Path.Combine(folder, "notes.txt"), "Meeting notes\r\nsecond line");
+        File.WriteAllText(Path.Combine(folder, "Plan.gdoc"), "Plan for the week\nMonday: dictation\n");
+        File.WriteAllBytes(Path.Combine(folder, "picture.png"), new byte[] { 0x89, 0x50, 0x4e, 0x47 });
+        File.WriteAllText(Path.Combine(folder, "trash", "old.txt"), "trashed");
+        File.WriteAllText(Path.Combine(folder, "zeta.txt"), "on the second page");
+        Environment.SetEnvironmentVariable("TMP", Path.GetTempPath());
+        Environment.SetEnvironmentVariable("JALVINIA_LOG", log);
+        const string client = "YOUR_CLIENT_ID.apps.googleusercontent.com";
+
+        Console.SetIn(new StringReader(SignInCode(client) + "\n"));
+        string output = Run(0, "drive", "1", "0");
+        // Not the trashed file nor the one that has no text form; all pages.
+        Assert.Contains(".txt\nPlan\nnotes.txt\nzeta.txt\n\n", output.Replace("\r", ""));
+        Assert.Contains("'picture.png' cannot be converted to text/plain", File.ReadAllText(log));
+        // A download is written as it came; an export (no length) is read line by line after a BOM.
+        string[] written = Regex.Matches(output, @"getFileContent\(\d\): (\S+)").Cast<Match>().Select(match => match.Groups[1].Value).ToArray();
+        Assert.Equal("Meeting notes\r\nsecond line", File.ReadAllText(written[0]));
+        Assert.Equal(new byte[] { 0xEF, 0xBB, 0xBF }, File.ReadAllBytes(written[1]).Take(3));
+        Assert.Equal("Plan for the week\nMonday: dictation\n", File.ReadAllText(written[1]).Replace("\r", ""));
+
+        Console.SetIn(new StringReader(SignInCode(client) + "\n"));
+        output = Run(1, "drive", "3");
+        Assert.Contains("Exception: ArgumentException", output);
+        Assert.Contains("getFileContent() index is out of range", File.ReadAllText(log));
+
+        Console.SetIn(new StringReader("refused\n"));
+        output = Run(1, "drive", "0");
+        Assert.Contains("processAuthorizationCode failed: JsonReaderException", output);
+        Assert.Contains("Exception: ArgumentException", output);
     }
 }

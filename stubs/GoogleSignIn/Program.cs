@@ -8,6 +8,8 @@
  *   and redirect address, once, for an access and a refresh token; the refresh of a refresh token
  *   that it gave, for a new access token. A wrong client gets invalid_client (401); a wrong or
  *   used code, or an unknown refresh token, gets invalid_grant (400).
+ * - GET /tokeninfo?access_token=: the client of an access token that this process gave, for the
+ *   services that check the bearer tokens that they are sent; else invalid_token (400).
  * Usage: GoogleSignIn <prefix>... <client id>:<client secret>...
  *   e.g. https://accounts.google.com:443/ YOUR_CLIENT_ID:YOUR_CLIENT_SECRET
  */
@@ -28,6 +30,8 @@ static class Program
     static readonly Dictionary<string, string> Codes = new Dictionary<string, string>();
     /// The refresh tokens given, with their client.
     static readonly Dictionary<string, string> RefreshTokens = new Dictionary<string, string>();
+    /// The access tokens given, with their client.
+    static readonly Dictionary<string, string> AccessTokens = new Dictionary<string, string>();
 
     static void Main(string[] args)
     {
@@ -80,6 +84,14 @@ static class Program
             Page(context, 200, query["hl"], "Success code=" + code, "Copy this code, switch to your application and paste it there: " + code);
             return;
         }
+        if (request.HttpMethod == "GET" && path == "/tokeninfo")
+        {
+            if (AccessTokens.TryGetValue(request.QueryString["access_token"] ?? "", out string owner))
+                Reply(context, 200, "application/json", new JObject { ["aud"] = owner, ["expires_in"] = "3600" }.ToString());
+            else
+                Error(context, 400, "invalid_token", "Invalid Value");
+            return;
+        }
         if (request.HttpMethod != "POST" || (path != "/o/oauth2/token" && path != "/token"))
         {
             Reply(context, 404, "application/json", new JObject { ["error"] = "not_found" }.ToString());
@@ -111,6 +123,7 @@ static class Program
             Error(context, 400, "invalid_grant", "Bad Request");
             return;
         }
+        AccessTokens[(string)tokens["access_token"]] = client;
         Reply(context, 200, "application/json", tokens.ToString());
     }
 
