@@ -26,9 +26,9 @@ namespace GenieSDK.Interfaces
         /// <summary>
         /// Sends a message.
         /// </summary>
-        /// <param name="msgdata">The MailMessageData structure filled with the Mail message info</param>
+        /// <param name="msgdata">The MailMessage structure filled with the Mail message info</param>
         /// <returns>Operation result.</returns>
-        DomainsServerErrorsCodes SendMessage (MailMessageData msgdata);
+        DomainsServerErrorsCodes SendMessage (MailMessage msgdata);
         
         /// <summary>
         /// Returns number of unread messagges

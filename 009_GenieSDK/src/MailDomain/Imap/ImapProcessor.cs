@@ -3,6 +3,7 @@ using System.Net.Security;
 using System.IO;
 using System.Text;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 
 using GenieSDK.Logging;
 
@@ -76,16 +77,32 @@ namespace MailDomain.Imap {
             return null;
         }
 
-        public void SendRequest(ImapRequest request, Stream stream ) {
+        public ImapResponse[] SendRequest(ImapRequest request, Stream stream ) {
             // Later ReadLine calls use this stream. Text already buffered in _rowData from the
             // earlier stream is kept.
             _stream       = stream;
+            byte[] command = _encoding.GetBytes(request.ToString());
+            _stream.Write(command, 0, command.Length);
             ParseBuffer pb = new ParseBuffer(_rowData);
+            List<int> lines = new List<int>();
+            // Characters of a literal ("{n}" at a line's end) still to come: its lines belong to
+            // the response before it, whatever they start with.
+            int literal = 0;
 
             string line = null;
             // Stops at the first line beginning with the request tag and a space. Lines read
             // before it are consumed here.
             while((line = ReadLine()) != null) {
+                if(literal > 0) {
+                    pb.Append(line);
+                    literal -= line.Length;
+                    literal = literal < 0 ? LiteralLength(line) : literal;
+                    continue;
+                }
+                lines.Add(pb.Buffer.Length);
+                pb.Append(line);
+                literal = LiteralLength(line);
+
                 if(line.StartsWith(request.Tag + " ")) {
                     break;
                 }
@@ -98,6 +115,13 @@ namespace MailDomain.Imap {
                     // Required command continarition
                 }
             }
+
+            return ProcessResponse(pb, lines, request.Tag);
+        }
+
+        static int LiteralLength( string line ) {
+            Match literal = Regex.Match(line, @"\{(\d+)\}\r\n$");
+            return literal.Success ? int.Parse(literal.Groups[1].Value) : 0;
         }
 
         /// <summary>
@@ -133,6 +157,10 @@ namespace MailDomain.Imap {
                         throw new ApplicationException("Unknown response received.");
                     }
                 }
+
+                // The response's text runs to the next line that has an offset of its own.
+                int next = lines.IndexOf(pbline) + 1;
+                ir.Text += pb.Buffer.Substring(pb.Anchor, (next < lines.Count ? lines[next] : pb.Buffer.Length) - pb.Anchor);
             }
 
             if(ir != null) {
