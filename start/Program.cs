@@ -16,7 +16,8 @@ public static partial class Program
         + "       start facebook <app id> <text> <text>\n"
         + "       start twitter <consumer key> <consumer secret> <text> <text>\n"
         + "       start gmail <caption> <language>...\n"
-        + "       start drive <index>...";
+        + "       start drive <index>...\n"
+        + "       start imap <language id> <min emails> <contacts cutoff> <email cutoff>";
 
     public static int Main(string[] args)
     {
@@ -32,6 +33,8 @@ public static partial class Program
                 return Gmail(args[1], args.Skip(2).ToArray());
             case "drive" when args.Length > 1:
                 return Drive(args.Skip(1).Select(int.Parse).ToArray());
+            case "imap" when args.Length == 5:
+                return Imap(ushort.Parse(args[1]), int.Parse(args[2]), DateTime.Parse(args[3]), DateTime.Parse(args[4]));
             case "nas":
                 return Nas(args.Skip(1).Select(int.Parse).ToList());
         }

@@ -12,7 +12,7 @@
 #include <string.h>
 #include <time.h>
 
-static const char *severities[] = { "INFO", "WARNING", "ERR", "MISSING", "EVENT_LOG" };
+static const char *severities[] = { "INFO", "WARNING", "ERR", "MISSING", "EVENT_LOG", "NOTSET" };
 
 static const char *log_path(void)
 {
@@ -33,7 +33,7 @@ static void write_line(uint32_t severity, uint32_t subsystem, const char *key, c
     if (file == NULL)
         return;
     strftime(stamp, sizeof stamp, "%Y-%m-%d %H:%M:%S", localtime(&now));
-    fprintf(file, "%s %s %u %s%s%s\n", stamp, severity < 5 ? severities[severity] : "?", subsystem,
+    fprintf(file, "%s %s %u %s%s%s\n", stamp, severity < 6 ? severities[severity] : "?", subsystem,
         key != NULL ? key : "", key != NULL ? " " : "", message);
     fclose(file);
 }

@@ -7,7 +7,9 @@
 set -e
 port=${IMAP_PORT:-1143}
 dir=${TMPDIR:-/tmp}/dovecot-test
-[ -f "$dir/run/master.pid" ] && kill "$(cat "$dir/run/master.pid")" 2>/dev/null && sleep 1
+if [ -f "$dir/run/master.pid" ] && kill "$(cat "$dir/run/master.pid")" 2>/dev/null; then
+  for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/$port) 2>/dev/null || break; sleep 0.2; done
+fi
 rm -rf "$dir" && mkdir -p "$dir/run" "$dir/state"
 cat > "$dir/dovecot.conf" <<CONF
 protocols = imap

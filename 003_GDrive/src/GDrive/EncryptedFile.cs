@@ -5,7 +5,7 @@ using jalvinia;
 
 namespace GDrive
 {
-    class EncryptedFile
+    public class EncryptedFile
     {
         [DllImport("dd10shrd.dll", CallingConvention = CallingConvention.Cdecl)]
         static extern IntPtr createOutputEncryptedFile([MarshalAs(UnmanagedType.LPTStr)] string pszDestFile);

@@ -30,7 +30,10 @@ namespace jalvinia
         MISSING,
         /// <summary>Event Logging - used to log important events
         /// \n</summary>
-        EVENT_LOG
+        EVENT_LOG,
+        /// <summary>No severity: trace lines that 007 writes under its trace key
+        /// \n</summary>
+        NOTSET
     };
 
     public sealed class Logger

@@ -20,6 +20,7 @@ using System.Net.Mail;
 using Microsoft.Win32;
 using MailDomain.Imap;
 using jalvinia;
+using EncryptedFile = GDrive.EncryptedFile;
 
 namespace imap_pim
 {
@@ -242,7 +243,7 @@ namespace imap_pim
             IntPtr intPtr = Marshal.AllocHGlobal(size * data.Length);
             for (int i = 0; i < data.Length; ++i)
             {
-                IntPtr current = new IntPtr(intPtr.ToInt32() + i * size);
+                IntPtr current = new IntPtr(intPtr.ToInt64() + i * size);
                 // false because fresh memory holds no earlier struct whose fields would need
                 // releasing.
                 Marshal.StructureToPtr(data[i], current, false);

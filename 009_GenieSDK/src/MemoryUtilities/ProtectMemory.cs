@@ -8,7 +8,7 @@ namespace MemoryUtilities
     /// Holds a password encrypted in process memory with ProtectedMemory, decrypting it only on
     /// read.
     /// </summary>
-    class ProtectMemory
+    public class ProtectMemory
     {
         #region Private member
         /// <summary>
