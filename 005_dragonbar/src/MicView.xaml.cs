@@ -23,6 +23,8 @@ using Interop.DNSSDK;
 using System.Windows.Media;
 using DragonbarUtils;
 using dragonbar.View;
+using dragonbar.Model;
+using dragonbar.Utilities;
 using System.Threading;
 using Controls = System.Windows.Controls;
 using Input = System.Windows.Input;
@@ -3614,7 +3616,7 @@ namespace dragonbar
             int index = cb.SelectedIndex;
 
             MicViewModel mvm = this.DataContext as MicViewModel;
-            mvm.OnRecognitionModeChangedByOurUser(index);
+            mvm.OnRecognitionModeChangedByOurUser((DgnRecognitionModeConstants)index);
 
         }
 

@@ -297,7 +297,7 @@ namespace dragonbar
             Rect rcWnd = new Rect(wnd.Left, wnd.Top, wnd.Width, wnd.Height);
             // Only Left and Top are changed; the window keeps its size. The working area used is
             // the one for the window's own rect.
-            Rect rcScreen = this.GetScreenWorkingArea(wnd.Left, wnd.Top, wnd.Width, wnd.Height);
+            Rect rcScreen = GetScreenWorkingArea(wnd.Left, wnd.Top, wnd.Width, wnd.Height);
             Rect rcAdjusted;
             if (this.GetAdjustedRect(rcScreen, rcWnd, out rcAdjusted))
             {
@@ -341,7 +341,7 @@ namespace dragonbar
         {
             // Returns true only when GetAdjustedRect reports that it moved the rect. The new rect
             // keeps the original width and height, so callers can compare only Left and Top.
-            Rect rcScreen = this.GetScreenWorkingArea(rcWnd.Left, rcWnd.Top, rcWnd.Width, rcWnd.Height);
+            Rect rcScreen = GetScreenWorkingArea(rcWnd.Left, rcWnd.Top, rcWnd.Width, rcWnd.Height);
             Rect rcAdjusted;
             if (this.GetAdjustedRect(rcScreen, rcWnd, out rcAdjusted))
             {
@@ -1057,7 +1057,7 @@ namespace dragonbar
 
         private void CancelResize()
         {
-            mDoLaterTickets[(uint)DoLaterTickets.FlickerPreventionResizeTicket]++;
+            mDoLaterTickets[(uint)DoLaterTickets.AutoSizeTicket]++;
         }
 
         private void CancelTicket(DoLaterTickets ticket)
@@ -1286,12 +1286,12 @@ namespace dragonbar
             // Rules are keyed by item.Name, so items with the same name share one entry. A new
             // name gets the next list index: with 5 entries it gets ID 5. A negative ID is treated
             // as unregistered and replaced by a newly appended index.
-            if (!this.mMenuRulesDictionary.TryGetValue(item.Name, out rules))
+            if (!mMenuRulesDictionary.TryGetValue(item.Name, out rules))
             {
                 rules = new MenuRules();
                 rules.ID = this.mVCTList.Count;
                 this.mVCTList.Add(item);
-                this.mMenuRulesDictionary[item.Name] = rules;
+                mMenuRulesDictionary[item.Name] = rules;
             } else if (rules.ID < 0)
             {
                 rules.ID = this.mVCTList.Count;

@@ -18,6 +18,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using Microsoft.Win32;
 using dragonbar.View;
+using dragonbar.Utilities;
 using DragonbarUtils;
 using System.Runtime.InteropServices;
 using System.Windows.Interop;

@@ -14,12 +14,6 @@ namespace dragonbar.View
     /// </summary>
     public partial class GotITWnd : Window
     {
-        public GotITWnd()
-        {
-            InitializeComponent();
-            btnGotIt.Focus();
-        }
-
         #region Caption mouse events
 
         private void OnCaptionMouseLeftButtonDown(object sender, MouseButtonEventArgs e)

@@ -15,6 +15,7 @@ namespace dragonbar.View
             this.InitializeComponent();
 
             this.btnGotIt.Click += OnClickGotIt;
+            btnGotIt.Focus();
         }
 
         void OnClickGotIt(object sender, RoutedEventArgs e)
