@@ -12,8 +12,19 @@ mkdir -p "$ca" "$dir/.mono/httplistener"
 if [ ! -f "$ca/ca.crt" ]; then
   openssl req -x509 -newkey rsa:2048 -nodes -days 365 -subj "/CN=stand-in CA" -keyout "$ca/ca.key" -out "$ca/ca.crt" 2>/dev/null
 fi
-if [ ! -f "$dir/server.crt" ]; then
-  openssl req -newkey rsa:2048 -nodes -subj "/CN=$1" -keyout "$dir/server.key" -out "$dir/server.csr" 2>/dev/null
+# Mono's TLS fails every handshake with a key one of whose private parts is shorter than its full
+# length (private exponent 256 bytes, exponent1, exponent2 and coefficient 128), so such a key,
+# made now or before, is made again.
+full_key() {
+  openssl rsa -in "$1" -noout -text 2>/dev/null | awk '
+    /^[A-Za-z]/ { f = $1; sub(/:$/, "", f); next }
+    { n = split($0, b, ":"); for (i = 1; i <= n; i++) { gsub(/[ \t]/, "", b[i]); if (b[i] == "") continue
+        if (!len[f] && !sign[f]++ && b[i] == "00") continue; len[f]++ } }
+    END { exit !(len["privateExponent"] == 256 && len["exponent1"] == 128 && len["exponent2"] == 128 && len["coefficient"] == 128) }'
+}
+if [ ! -f "$dir/server.crt" ] || ! full_key "$dir/server.key"; then
+  until openssl req -newkey rsa:2048 -nodes -subj "/CN=$1" -keyout "$dir/server.key" -out "$dir/server.csr" 2>/dev/null \
+    && full_key "$dir/server.key"; do :; done
   echo "subjectAltName=$(printf 'DNS:%s,' "$@" | sed 's/,$//')" > "$dir/san.ext"
   openssl x509 -req -in "$dir/server.csr" -CA "$ca/ca.crt" -CAkey "$ca/ca.key" -CAcreateserial -days 365 \
     -extfile "$dir/san.ext" -out "$dir/server.crt" 2>/dev/null
