@@ -50,6 +50,12 @@ public class StartTests
         output = Run(0, "keyvault", "http://127.0.0.1:8201", "dragon-client", "dragon-secret", "dictated text");
         Assert.Contains("Decrypt: dictated text", output);
         Assert.DoesNotContain("Encrypt: " + System.Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("dictated text")), output);
+
+        // Each object signs in with its own credentials, though another authorized after it.
+        prilafen.IZalmeroKeyVault first = new prilafen.ZalmeroKeyVaultImpl(), second = new prilafen.ZalmeroKeyVaultImpl();
+        first.Authorize("http://127.0.0.1:8201", "dragon-client", "dragon-secret");
+        second.Authorize("http://127.0.0.1:8201", "another-client", "wrong secret");
+        Assert.Equal(new byte[] { 1, 2, 3 }, first.Decrypt(first.Encrypt(new byte[] { 1, 2, 3 })));
     }
 
     /// Does what the user does in the dialog of type T that the command opens.

@@ -19,11 +19,13 @@ namespace prilafen
         KeyVaultClient KVC {get; set;}
         string BaseSecretURI { get; set; }
         /// <summary>
-        /// ClientID and ClientSecret are static, so the last Authorize call on any instance sets
-        /// the credentials every instance's GetToken uses.
+        /// ClientID and ClientSecret are static and hold the credentials of the last Authorize call
+        /// on any instance; each instance's token callback uses its own copy below.
         /// </summary>
         static string ClientID { get; set; }
         static string ClientSecret { get; set; }
+        string InstanceClientID { get; set; }
+        string InstanceClientSecret { get; set; }
 
         private Boolean DoAuthorize()
         {
@@ -32,7 +34,7 @@ namespace prilafen
             {
                 // Creating the client does not contact the vault; bad credentials only surface
                 // when Encrypt or Decrypt first asks GetToken for a token.
-                KVC = new KeyVaultClient(new KeyVaultClient.AuthenticationCallback(GetToken));
+                KVC = new KeyVaultClient(new KeyVaultClient.AuthenticationCallback((authority, resource, scope) => AcquireToken(authority, resource, InstanceClientID, InstanceClientSecret)));
                 success = true;
             }
             catch(Exception ex)
@@ -48,6 +50,8 @@ namespace prilafen
             BaseSecretURI = baseURI;
             ClientID = clientID;
             ClientSecret = clientSecret;
+            InstanceClientID = clientID;
+            InstanceClientSecret = clientSecret;
             try
             {
                 success = DoAuthorize();            }
@@ -96,8 +100,13 @@ namespace prilafen
         /// </summary>
         public static async Task<String> GetToken(string authority, string resource, string scope)
         {
+            return await AcquireToken(authority, resource, ClientID, ClientSecret);
+        }
+
+        private static async Task<String> AcquireToken(string authority, string resource, string clientID, string clientSecret)
+        {
             var authContext = new AuthenticationContext(authority);
-            ClientCredential clientCred = new ClientCredential(ClientID, ClientSecret);
+            ClientCredential clientCred = new ClientCredential(clientID, clientSecret);
             AuthenticationResult result = await authContext.AcquireTokenAsync(resource, clientCred);
             
             if (result == null)
