@@ -183,10 +183,12 @@ namespace GDrive
 
                             if (m_iDontEncryptDocBody != 0)
                             {
-                                FileStream fileOut = new FileStream(fileName.ToString(), FileMode.Create);
-                                BinaryWriter w = new BinaryWriter(fileOut);
-                                w.Write(binary);
-                                w.Close();
+                                using (FileStream fileOut = new FileStream(fileName.ToString(), FileMode.Create))
+                                {
+                                    BinaryWriter w = new BinaryWriter(fileOut);
+                                    w.Write(binary);
+                                    w.Close();
+                                }
                             }
                             else
                             {
@@ -237,6 +239,15 @@ namespace GDrive
                 catch(Exception e)
                 {
                     Logger.Log(Severity.ERR, Subsystem.LMO, "getFileContent() invalid response " + e.ToString());
+                    WebException wex = e as WebException;
+                    if (wex != null && wex.Response != null)
+                        wex.Response.Close();
+                    throw;
+                }
+                finally
+                {
+                    if (response != null)
+                        response.Close();
                 }
             }
             catch (Exception e)
@@ -451,12 +462,14 @@ namespace GDrive
                 catch (TaskCanceledException e)
                 {
                     isTaskCanceled = true;
+                    request.PageToken = null;
                     Logger.Log(Severity.ERR, Subsystem.LMO, "An error occurred: " + e.Message);
                 }
                 catch (Exception e)
                 {
                     Logger.Log(Severity.ERR, Subsystem.LMO, "An error occurred: " + e.Message);
                     request.PageToken = null;
+                    Marshal.ThrowExceptionForHR((int)E_INVALIDARG);
                 }
             } while (!String.IsNullOrEmpty(request.PageToken));
             return result;
