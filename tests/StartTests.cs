@@ -185,7 +185,8 @@ public class StartTests
 
         Console.SetIn(new StringReader("refused\n"));
         output = Run(1, "drive", "0");
-        Assert.Contains("processAuthorizationCode failed: JsonReaderException", output);
+        Assert.Contains("processAuthorizationCode failed: ArgumentException", output);
+        Assert.Contains("Error System.Net.WebException", File.ReadAllText(log));
         Assert.Contains("Exception: ArgumentException", output);
     }
 }

@@ -67,17 +67,21 @@ namespace brireRen
             sendStream.Close();
             try
             {
-                WebResponse myWebResponse = request.GetResponse();
-                sendStream = myWebResponse.GetResponseStream();
-                StreamReader readStream = new StreamReader(sendStream);
-                string sRespons = readStream.ReadToEnd();
-                readStream.Close();
-                sendStream.Close();
-                myWebResponse.Close();
-                return sRespons;
+                using (WebResponse myWebResponse = request.GetResponse())
+                {
+                    sendStream = myWebResponse.GetResponseStream();
+                    using (StreamReader readStream = new StreamReader(sendStream))
+                    {
+                        string sRespons = readStream.ReadToEnd();
+                        return sRespons;
+                    }
+                }
             }
             catch (System.Exception e)
             {
+                WebException wex = e as WebException;
+                if (wex != null && wex.Response != null)
+                    wex.Response.Close();
                 return "Error " + e.ToString();
             }
          
@@ -96,6 +100,12 @@ namespace brireRen
             _PostData.Add("grant_type=authorization_code");
 
             string reply = Post("https://accounts.google.com/o/oauth2/token", _PostData);
+            if (reply.StartsWith("Error "))
+            {
+                jalvinia.Logger.Log(jalvinia.Severity.ERR, jalvinia.Subsystem.LMO, reply);
+                Marshal.ThrowExceptionForHR((int)GDrive.GoogleDriveClass.E_INVALIDARG);
+                return auth;
+            }
             JObject jResult = JObject.Parse(reply);
             JToken token = jResult.SelectToken("refresh_token");
             if (token == null)
