@@ -3130,6 +3130,8 @@ namespace dragonbar
             double x_transformed = (p.X / LogicalDPI) * graphicsContext.DpiX;
             double y_transformed = (p.Y / LogicalDPI) * graphicsContext.DpiX;
 
+            graphicsContext.Dispose();
+
             return new System.Drawing.Point(System.Convert.ToInt32(x_transformed), System.Convert.ToInt32(y_transformed));
         }
         #endregion
@@ -3346,6 +3348,7 @@ namespace dragonbar
                     }
                     else
                     {
+                        ((Controls.Separator)item.Items[i]).Visibility = Visibility.Visible;
                         shownItemCount = 0;
                     }                    
                 }
@@ -4491,7 +4494,7 @@ namespace dragonbar
 
                     txtFlashDown.Text = txtFlashRight.Text = txtFlashLeft.Text = "";
                 },
-                    _messageFlashTime, DoLaterTickets.DummyTicket);
+                    _messageFlashTime, DoLaterTickets.MessageFadeoutTicket);
                 return;
             }
             // Cancels earlier scheduled fade-outs so they do not cut this message short.

@@ -548,9 +548,8 @@ namespace dragonbar
                 }
             }
 
-            // A clear is delayed by _messageFlashTime. It uses the default DummyTicket, which
-            // CancelTicket skips and CancelMessageFadeouts does not touch, so
-            // CancelMessageFadeouts cannot stop it. The delegate captures the pane chosen above.
+            // A clear is delayed by _messageFlashTime under the fade-out ticket, so a message
+            // shown before it runs cancels it. The delegate captures the pane chosen above.
             if (clearMessageNow)
             {
                 Action clearMessageAction =
@@ -559,7 +558,7 @@ namespace dragonbar
                         FadeElement(msgPane, false, _FadeInTime);
                         txtFlashDown.Text = txtFlashRight.Text = txtFlashLeft.Text = "";
                     };
-                DoLater(clearMessageAction, _messageFlashTime);
+                DoLater(clearMessageAction, _messageFlashTime, DoLaterTickets.MessageFadeoutTicket);
                 return;
             }
 
