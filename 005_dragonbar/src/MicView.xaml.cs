@@ -2329,7 +2329,7 @@ namespace dragonbar
                 else
                 {
                     // targeted at us, so position near nubby
-                    Point ptControlPos = MicIconName.PointToScreen(new Point(0, 0));
+                    Point ptControlPos = GetScreenPosition(MicIconName);
 
                     // Help aimed at the bar sits just below the mic button and sets the context
                     // help override, so the bar does not collapse underneath it.
@@ -2990,15 +2990,15 @@ namespace dragonbar
         }
 
         /// <summary>
-        /// Picks the monitor containing the rectangle's centre and returns that monitor's full
-        /// bounds in WPF units, not the area that excludes the taskbar.
+        /// Picks the monitor containing the rectangle's centre and returns that monitor's working
+        /// area in WPF units, the taskbar excluded.
         /// </summary>
         public static System.Windows.Rect GetScreenWorkingArea(double X, double Y, double W, double H)
         {
             System.Windows.Point pt = new System.Windows.Point(X + W / 2, Y + H / 2);
             System.Drawing.Point realPt = WpfToRealPixels(pt);
-            System.Drawing.Rectangle bounds = System.Windows.Forms.Screen.FromPoint(realPt).Bounds;
-            return RealPixelsToWpf(bounds);
+            System.Drawing.Rectangle workingArea = System.Windows.Forms.Screen.FromPoint(realPt).WorkingArea;
+            return RealPixelsToWpf(workingArea);
         }
 
         /// <summary>

@@ -702,11 +702,11 @@ namespace dragonbar
         {
             // The monitor is picked by the object's center, converted to device pixels;
             // Screen.FromPoint returns the nearest screen when the point lies on none. The result
-            // is that monitor's full Bounds, taskbar area included, converted back to WPF units.
+            // is that monitor's working area, taskbar area excluded, converted back to WPF units.
             var pt = new Point(X + W / 2, Y + H / 2);
             var ptpix = WpfToRealPixels(pt);
             var screen = System.Windows.Forms.Screen.FromPoint(ptpix);
-            return RealPixelsToWpf(screen.Bounds);
+            return RealPixelsToWpf(screen.WorkingArea);
         }
 
         /// <summary>
@@ -1279,7 +1279,7 @@ namespace dragonbar
                     // For the bar itself, the panel is centered on the app rectangle and placed
                     // under the mic icon. The ContextHelp override bit keeps the bar from
                     // auto-collapsing until OnDragonBarHideContextHelpNow clears it.
-                    var ptMicPosBottom = MicIconName.PointToScreen(new Point(0, 0));
+                    var ptMicPosBottom = GetScreenPosition(MicIconName);
                     ptPos.X = selRect.Left + (selRect.Width / 2) - _SpeechOptionsView.Width / 2;
                     ptPos.Y = ptMicPosBottom.Y + MicIconName.ActualHeight;
 
