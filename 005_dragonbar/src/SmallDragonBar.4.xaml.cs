@@ -150,6 +150,7 @@ namespace dragonbar
                         }
                         else
                         {
+                            ((Separator)item.Items[i]).Visibility = Visibility.Visible;
                             visCnt = 0;
                         }
                     }
