@@ -206,6 +206,7 @@ namespace dragonbar
                     windowsIdentity.User.Value));
                 ManagementEventWatcher watcher = new ManagementEventWatcher(query);
                 watcher.EventArrived += new EventArrivedEventHandler(OnTabletModeChanged);
+                this.Closed += (s, args) => { watcher.EventArrived -= OnTabletModeChanged; watcher.Stop(); watcher.Dispose(); };
                 // If WMI refuses the query, the exception is swallowed and tablet-mode tracking is
                 // simply inactive.
                 try
