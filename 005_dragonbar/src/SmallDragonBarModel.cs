@@ -502,6 +502,8 @@ namespace dragonbar
            		evt_set.Set(); 		
            	}
 
+            evt_set.Close();
+
             _view.Init();
         }
 
