@@ -33,9 +33,13 @@ namespace dragonbar.View
         uint m_id;
         /// <summary>
         /// The bar singleton this window works with, kept as object and cast back according to
-        /// _WhichView.
+        /// m_whichView.
         /// </summary>
         object m_mv;
+        /// <summary>
+        /// The bar kind chosen by this window's constructor.
+        /// </summary>
+        eWhichView m_whichView;
         public enum eWhichView
         {
             Full_DeagonBar,
@@ -43,8 +47,8 @@ namespace dragonbar.View
         }
         /// <summary>
         /// Static, so it is shared by every window and by RegisterVoiceCommands; each constructor
-        /// overwrites it, and the Loaded, Closing and LearnMore handlers branch on its latest
-        /// value.
+        /// overwrites it, and each window keeps its own copy in m_whichView for its Loaded,
+        /// Closing and LearnMore handlers.
         /// </summary>
         public static eWhichView _WhichView = eWhichView.Full_DeagonBar;
 
@@ -67,6 +71,8 @@ namespace dragonbar.View
                 m_mv = SmallDragonBar.Instance;
                 _WhichView = eWhichView.Small_DragonBar;
             }
+
+            m_whichView = _WhichView;
 
             InitializeComponent();
 
@@ -140,7 +146,7 @@ namespace dragonbar.View
         /// </summary>
         void InterventionWnd_Loaded(object sender, RoutedEventArgs e)
         {
-            if ( _WhichView == eWhichView.Full_DeagonBar )
+            if ( m_whichView == eWhichView.Full_DeagonBar )
             {
                 m_vctGotIt = ((MicView)m_mv).GetVCTObjectByName("GotIt") as MicView.VCT_Button;
                 ((MicView.VCT_Button)m_vctGotIt).AttachButton(GotIt);
@@ -168,7 +174,7 @@ namespace dragonbar.View
         /// </summary>
         void InterventionWnd_Closing(object sender, CancelEventArgs e)
         {
-            if (_WhichView == eWhichView.Full_DeagonBar)
+            if (m_whichView == eWhichView.Full_DeagonBar)
             {
                 ((MicView)m_mv)._vm.mSdk.ActivateVoiceMenu(mGroupName, false);
                 ((MicView.VCT_Button)m_vctGotIt).DetachButton();
@@ -577,12 +583,12 @@ namespace dragonbar.View
         }
 
         /// <summary>
-        /// Opens help for this tip's id through the bar picked by _WhichView, then closes, which
+        /// Opens help for this tip's id through the bar picked by m_whichView, then closes, which
         /// deactivates the voice group.
         /// </summary>
         private void LearnMore_Click(object sender, RoutedEventArgs e)
         {
-            if ( _WhichView == eWhichView.Full_DeagonBar )
+            if ( m_whichView == eWhichView.Full_DeagonBar )
                 ((MicView)m_mv)._vm.mSdk.ShowTipHelp(m_id);
             else
                 ((SmallDragonBar)m_mv)._vm.mSdk.ShowTipHelp(m_id);
