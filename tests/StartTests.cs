@@ -145,11 +145,11 @@ public class StartTests
         Assert.Contains("/o/oauth2/auth?hl=de&", output);
         Assert.Equal(2, Regex.Matches(output, @"refreshToken: 1/\w+ accessToken: ya29\.\w+").Count);
 
-        // A code is exchanged once: the second time Post gives its error text, which is no JSON.
+        // A code is exchanged once: the second time Post gives its error text, which is raised as it is.
         Console.SetIn(new StringReader(first + "\n"));
         output = Run(1, "gmail", "", "FRA");
         Assert.Contains("LoginForm: Gmail\n", output.Replace("\r", ""));
-        Assert.Contains("processAuthorizationCode failed: JsonReaderException", output);
+        Assert.Contains("processAuthorizationCode failed: WebException: Error System.Net.WebException", output);
     }
 
     [Fact]

@@ -73,7 +73,7 @@ namespace gmail_pim
 		/// <summary>
 		/// refreshToken is cleared first, so a response without refresh_token leaves it empty;
 		/// accessToken is written only together with refreshToken. The same auth instance is
-		/// returned.
+		/// returned. Post's error text is thrown as a WebException.
 		/// </summary>
 		public Autentication processAuthorizationCode(string _AuthorizationCode)
 		{
@@ -85,6 +85,8 @@ namespace gmail_pim
 			postData.Add("redirect_uri=urn:ietf:wg:oauth:2.0:oob");
 			postData.Add("grant_type=authorization_code");
 			String response = Post("https://accounts.google.com/o/oauth2/token", postData);
+			if (response.StartsWith("Error "))
+				throw new WebException(response);
 
 			JObject resObj = JObject.Parse(response);
 			JToken _refreshtoken = resObj.SelectToken("refresh_token");
@@ -122,19 +124,24 @@ namespace gmail_pim
             //Получение ответа
             try
             {
-                WebResponse oWebResponse = oWebRequest.GetResponse();
-                oPostDataStream = oWebResponse.GetResponseStream();
-                StreamReader sr = new StreamReader(oPostDataStream);
-                String sResponse = sr.ReadToEnd();
+                using (WebResponse oWebResponse = oWebRequest.GetResponse())
+                {
+                    oPostDataStream = oWebResponse.GetResponseStream();
+                    StreamReader sr = new StreamReader(oPostDataStream);
+                    String sResponse = sr.ReadToEnd();
 
-                sr.Close();
-                oPostDataStream.Close();
-                oWebResponse.Close();
+                    sr.Close();
+                    oPostDataStream.Close();
+                    oWebResponse.Close();
 
-                return sResponse;
+                    return sResponse;
+                }
             }
             catch (Exception ex)
             {
+                WebException wex = ex as WebException;
+                if (wex != null && wex.Response != null)
+                    wex.Response.Close();
                 return "Error " + ex.ToString();
             }
         }
