@@ -82,8 +82,8 @@ public class ImapAgentTests
         Assert.Contains("contact: ann@example.org (Ann Lee) 2\n", output);
         Assert.Contains("contact: bob@example.org (bob@example.org) 3\n", output);
         Assert.Contains("last sent: 2027-01-01 00:00:00\n", output);
-        // With no bodies the name that get_outbox_info gave is free, and its plain contacts list takes it.
-        Assert.Contains(".txt\nContact: Ann Lee, Email Address: ann@example.org, Count: 2\n", output);
+        // With no bodies the file that get_outbox_info named is there and empty.
+        Assert.EndsWith(".txt\n\n", output);
         Assert.DoesNotContain("---<BOUNDARY>---", output);
 
         // A refused password shows the message box and the form again; cancelling it ends initialize.

@@ -350,7 +350,7 @@ namespace imap_pim
                 // has an object.
                 ef = new EncryptedFile();
                 // Opens the encrypted file only in encrypted mode when the caller wants bodies;
-                // plain mode uses AppendAllText, which creates the file on the first append.
+                // plain mode creates the file empty below so its name stays taken.
                 if ( (0 == m_iDontEncryptMailBody) && (false == bDummy) )
                 {
                     if (false == ef.OpenFile(bodytext_filename.ToString()))
@@ -360,6 +360,11 @@ namespace imap_pim
                         // rethrows E_INVALIDARG.
                         Marshal.ThrowExceptionForHR((int)E_INVALIDARG);
                     }
+                }
+
+                if ( (1 == m_iDontEncryptMailBody) && (false == bDummy) )
+                {
+                    System.IO.File.AppendAllText(bodytext_filename.ToString(), "");
                 }
 
                 int mailsCount = m_cln.GetMessageCount();
@@ -471,6 +476,16 @@ namespace imap_pim
             catch (Exception ex)
             {
                 Logger.Log(Severity.ERR, Subsystem.PIMIMAP, "get_outbox_info(): " + ex.ToString());
+                if (ef != null)
+                {
+                    try
+                    {
+                        ef.Close();
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
                 Marshal.ThrowExceptionForHR((int)E_INVALIDARG);
             }
 
@@ -738,6 +753,7 @@ namespace imap_pim
                                     catch (Exception ex)
                                     {
                                         Logger.Log(Severity.ERR, Subsystem.PIMIMAP, "initialize(): m_cln.SelectMailbox exception - " + ex.ToString());
+                                        uninitialize();
                                         if (lSentFolder != "")
                                         {
                                             MessageBox.Show(m_Owner,
@@ -768,6 +784,7 @@ namespace imap_pim
                         if (lIsFindSentMailFolder == false)
                         {
                             Logger.Log(Severity.ERR, Subsystem.PIMIMAP, "initialize(): cannot find " + lSentFolder + " folder.");
+                            uninitialize();
                             MessageBox.Show(m_Owner,
                                 m_ResManager.GetString("MsgBoxFolderTxt") + " (" + lSentFolder + ") " + m_ResManager.GetString("MsgBoxDoesNotExistTxt"),
                                 m_ResManager.GetString("MsgBoxCaptionWarning")
