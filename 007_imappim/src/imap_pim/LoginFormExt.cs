@@ -206,9 +206,11 @@ namespace imap_pim
 	        m_Login         = txtBxLogin.Text;
 	        Password        = txtBxPassword.Text;
             m_ImapServer    = txtBxInServerNames.Text;
-            // An empty port box becomes 0, which the last check below rejects.
-            // txtBxPortNumber_KeyPress drops non-digit keys, so only digits are expected here.
-            m_ImapServerPort= Convert.ToInt32(txtBxPortNumber.Text == "" ? "0" : txtBxPortNumber.Text);
+            // An empty port box, or one that is not a number from 1 to 65535, becomes 0, which the
+            // last check below rejects. txtBxPortNumber_KeyPress drops non-digit keys, but pasted
+            // text can still hold other characters.
+            int port;
+            m_ImapServerPort= (int.TryParse(txtBxPortNumber.Text, out port) && port > 0 && port <= 65535) ? port : 0;
             m_SentFolder    = txtBxSentFolderName.Text;
             m_IsSSL         = chBxUseSSL.Checked;
 
