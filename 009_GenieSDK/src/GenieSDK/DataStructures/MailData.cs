@@ -121,9 +121,7 @@ namespace GenieSDK.DataStructures
         public string LastName { get; set; }
         [DataMember]
         public UserGender Gender { get; set; }
-        /// <summary>
-        /// Without DataMember this value is not serialized and arrives as null on the other side.
-        /// </summary>
+        [DataMember]
         public DateTime? Birthday { get; set; }
         [DataMember]
         public string PictureLink { get; set; }
