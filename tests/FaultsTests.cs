@@ -1,5 +1,6 @@
 using System.IO;
 using System.Runtime.Serialization;
+using Normenex.NAS.Objects.Demographics;
 using Normenex.NAS.Objects.Faults;
 using Xunit;
 
@@ -24,5 +25,14 @@ public class FaultsTests
 
         var service = RoundTrip(new ServiceFault { Description = "down", ErrorCode = 7 });
         Assert.Equal("ServiceFault details - Error code:7, Description:down", service.ToString());
+    }
+
+    [Fact]
+    public void AccountsKeepTheirFeaturesThroughTheSerializer()
+    {
+        var account = RoundTrip(new Account { id = "a1", features = new FeatureCollection { new Feature { name = "dictation", enabled = true } } });
+        Assert.Equal("a1", account.id);
+        Assert.Equal("dictation", account.features[0].name);
+        Assert.True(account.features[0].enabled);
     }
 }

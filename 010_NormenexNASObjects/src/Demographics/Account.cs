@@ -6,6 +6,7 @@ using System.Runtime.Serialization;
 
 namespace Normenex.NAS.Objects.Demographics
 {
+	[DataContract]
 	public class Account
 	{
 		public Account() 

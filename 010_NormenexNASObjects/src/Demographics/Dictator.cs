@@ -2,6 +2,7 @@ using System.Runtime.Serialization;
 
 namespace Normenex.NAS.Objects.Demographics
 {
+    [DataContract]
     public class Dictator
     {
 

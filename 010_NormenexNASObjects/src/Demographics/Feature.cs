@@ -13,6 +13,7 @@ namespace Normenex.NAS.Objects.Demographics
     }
 
     #region Other objects require for this one
+    [DataContract]
     public class Feature
     {
         [DataMember(Order = 1)]

@@ -7,6 +7,7 @@ using System.Runtime.Serialization;
 
 namespace Normenex.NAS.Objects.Demographics
 {
+    [DataContract]
     public class Site
     {
         [DataMember(Order = 1)]
