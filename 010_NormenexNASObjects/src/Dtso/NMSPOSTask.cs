@@ -17,7 +17,7 @@ namespace Normenex.NAS.Objects.Dtso
 	}
 	
 	[DataContract()]
-    public class NMSPOSTask
+    public class NMSPOSTask : IExtensibleDataObject
     {
         [DataMember(Order=1)]
         public bool Active { get; set; }
