@@ -51,7 +51,16 @@ namespace Normenex.NAS.Objects.Dtso
 	
 	    public override int GetHashCode()
 	    {
-	        return base.GetHashCode();
+	        unchecked
+	        {
+	            int hash = 17;
+	            hash = hash * 31 + (this.DayOfWeek == null ? 0 : this.DayOfWeek.GetHashCode());
+	            hash = hash * 31 + this.StartHour;
+	            hash = hash * 31 + this.StartMinute;
+	            hash = hash * 31 + this.EndHour;
+	            hash = hash * 31 + this.EndMinute;
+	            return hash;
+	        }
 	    }
 	}
 }
