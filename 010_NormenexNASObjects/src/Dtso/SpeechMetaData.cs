@@ -31,5 +31,16 @@ namespace Normenex.NAS.Objects.Dtso
 
             return false;
         }
+
+        public override bool Equals(object obj)
+        {
+            SpeechMetaData other = obj as SpeechMetaData;
+            return other != null && Equals(other);
+        }
+
+        public override int GetHashCode()
+        {
+            return ((Name == null ? 0 : Name.GetHashCode()) * 397) ^ (Value == null ? 0 : Value.GetHashCode());
+        }
     }
 }
