@@ -33,6 +33,7 @@ namespace Normenex.NAS.Objects.Rules
             {
                 var outStream = new MemoryStream(m_data);
                 var formatter = new BinaryFormatter();
+                formatter.Binder = new RuleDataBinder(typeof(List<int>));
                 m_uids = (List<int>)formatter.Deserialize(outStream);
             }
         }

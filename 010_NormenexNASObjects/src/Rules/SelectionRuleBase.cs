@@ -10,6 +10,8 @@ using Normenex.NAS.Constants;
 using Normenex.NAS.Objects.Dtso;
 using System;
 using System.Collections.Generic;
+using System.Runtime.Serialization;
+using System.Text.RegularExpressions;
 
 namespace Normenex.NAS.Objects.Rules
 {
@@ -212,6 +214,33 @@ namespace Normenex.NAS.Objects.Rules
         /// and m_data is null when the record's Data was null.
         /// </summary>
         protected abstract void deserializeData();
+
+        /// <summary>
+        /// Lets a rule's data be read back only as the type that the rule writes. Type names are
+        /// compared without their assembly parts, so data written under another framework version
+        /// still reads.
+        /// </summary>
+        protected sealed class RuleDataBinder : SerializationBinder
+        {
+            private readonly Type m_type;
+
+            public RuleDataBinder(Type type)
+            {
+                m_type = type;
+            }
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                if (WithoutAssemblies(typeName) == WithoutAssemblies(m_type.FullName))
+                    return m_type;
+                throw new SerializationException("Unexpected type in rule data.");
+            }
+
+            private static string WithoutAssemblies(string typeName)
+            {
+                return Regex.Replace(typeName ?? "", @",[^\[\]]*", "");
+            }
+        }
 
 
         public SelectionRulesEnum RuleId
