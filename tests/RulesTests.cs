@@ -24,6 +24,11 @@ public class RulesTests
         Assert.Equal(SelectionRuleObjectTypeEnum.Site, rules[1].ObjectType);
         Assert.Equal("Organization has license type DM360 Mobile Recorder.", rules[2].ToString());
         Assert.Equal(7, SelectionRuleBase.Create(rules[2].ToSelectionRule(), 7).RuleUID);
+
+        // A list rule made with no list prints an empty list.
+        Assert.Equal("Sites in List: {}", new SiteInListRule(null, false).ToString());
+        Assert.Equal("Groups in List: {}", new GroupInListRule(null, false).ToString());
+        Assert.Equal("Organizations in List: {}", new OrganizationInListRule(null, false).ToString());
     }
 
     [Fact]

@@ -62,7 +62,7 @@ namespace Normenex.NAS.Objects.Rules
         {
             string value = "Groups in List: {";
             bool firstOne = true;
-            foreach(int groupId in m_uids)
+            foreach(int groupId in m_uids ?? new List<int>())
             {
                 if(firstOne)
                 {

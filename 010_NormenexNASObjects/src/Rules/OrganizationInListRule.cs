@@ -66,7 +66,7 @@ namespace Normenex.NAS.Objects.Rules
         {
             string value = "Organizations in List: {";
             bool firstOne = true;
-            foreach(int accountId in m_uids)
+            foreach(int accountId in m_uids ?? new List<int>())
             {
                 if(firstOne)
                 {

@@ -41,6 +41,7 @@ namespace Normenex.NAS.Objects.Rules
             {
                 System.IO.MemoryStream outStream = new System.IO.MemoryStream(m_data);
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new BinaryFormatter();
+                formatter.Binder = new RuleDataBinder(typeof(List<int>));
 
                 m_uids = (List<int>)formatter.Deserialize(outStream);
             }
@@ -70,7 +71,7 @@ namespace Normenex.NAS.Objects.Rules
         {
             string value = "Sites in List: {";
             bool firstOne = true;
-            foreach (int accountId in m_uids)
+            foreach (int accountId in m_uids ?? new List<int>())
             {
                 if (firstOne)
                 {
