@@ -44,6 +44,7 @@ namespace Normenex.NAS.Objects.Rules
             {
                 System.IO.MemoryStream outStream = new System.IO.MemoryStream(m_data);
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new BinaryFormatter();
+                formatter.Binder = new RuleDataBinder(typeof(long));
 
                 m_organizationUID = (long)formatter.Deserialize(outStream);
             }
