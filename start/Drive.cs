@@ -9,7 +9,7 @@ using GDrive;
 
 public static partial class Program
 {
-    /// 003: initialize, login (the sign-in form), getFilesList, getFileContent of each index,
+    /// GDrive: initialize, login (the sign-in form), getFilesList, getFileContent of each index,
     /// logout, uninitialize, printing the files that they write.
     static int Drive(int[] indexes)
     {

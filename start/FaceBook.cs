@@ -3,7 +3,7 @@ using velvanex;
 
 public static partial class Program
 {
-    /// 002: Connect with no token (the login dialog opens), a post and the session; then, as a host
+    /// velvanex: Connect with no token (the login dialog opens), a post and the session; then, as a host
     /// that kept the session, Connect with that token (no dialog), a post, Disconnect and a post
     /// after it.
     static int FaceBook(string appId, string text1, string text2)

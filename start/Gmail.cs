@@ -5,7 +5,7 @@ using gmail_pim;
 
 public static partial class Program
 {
-    /// 006: the login form in each language, with its caption and the sign-in address that carries
+    /// gmailpim: the login form in each language, with its caption and the sign-in address that carries
     /// the language. The form's browser shows nothing here (Mono has no browser engine), so the
     /// user opens that address and types the code that the page's title shows; then the code's
     /// exchange and the tokens that it returns.

@@ -7,7 +7,7 @@ using FILETIME = imap_pim.FILETIME;
 
 public static partial class Program
 {
-    /// 007: the host's calls to the IMAP agent: the language, the mail services, the free "IMAP"
+    /// imappim: the host's calls to the IMAP agent: the language, the mail services, the free "IMAP"
     /// service, initialize (its login form opens: type this machine's server, port, account and
     /// sent folder), get_outbox_info with the cutoffs, uninitialize; printing what they return.
     static int Imap(ushort language, int minEmails, DateTime contactsCutoff, DateTime emailCutoff)

@@ -1,5 +1,5 @@
 /*
- * keyvault: 001's ZalmeroKeyVaultImpl through IZalmeroKeyVault, as the host calls it: Authorize,
+ * keyvault: prilafen's ZalmeroKeyVaultImpl through IZalmeroKeyVault, as the host calls it: Authorize,
  * then Encrypt of the typed text and Decrypt of the result.
  */
 using System;

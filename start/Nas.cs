@@ -1,5 +1,5 @@
 /*
- * nas: selection rules of 010 of several kinds, made from typed UIDs and stored as SelectionRule
+ * nas: selection rules of NormenexNASObjects of several kinds, made from typed UIDs and stored as SelectionRule
  * records the way the service keeps them; each record is built back through Create and shown,
  * the list is rebuilt through CreateList, and the records and a fault are written as the service
  * sends them (DataContract).

@@ -3,7 +3,7 @@ using jallatra;
 
 public static partial class Program
 {
-    /// 004: Initialize, PromptUserAuthorization (the PIN dialog opens), then a post of each text
+    /// jallatra: Initialize, PromptUserAuthorization (the PIN dialog opens), then a post of each text
     /// with the returned token pair. A failing call prints its exception and LastError.
     static int Twitter(string consumerKey, string consumerSecret, string text1, string text2)
     {

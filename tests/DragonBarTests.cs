@@ -10,8 +10,8 @@ public class DragonBarTests
     [Fact]
     public void EveryStringThatTheBarAsksForIsInItsResources()
     {
-        // The names as 005's code reads them: the designer class's reads and ResourceHelper's literal calls.
-        string src = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../005_dragonbar/src");
+        // The names as dragonbar's code reads them: the designer class's reads and ResourceHelper's literal calls.
+        string src = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../dragonbar/src");
         string code = string.Concat(Directory.GetFiles(src, "*.cs", SearchOption.AllDirectories).Select(File.ReadAllText));
         var names = Regex.Matches(code, @"(?:ResourceManager\.GetString|ResourceHelper\.Get(?:String|VoiceCommand))\(""([^""]+)""")
             .Cast<Match>().Select(m => m.Groups[1].Value).Distinct().ToList();

@@ -10,7 +10,7 @@ using Xunit;
 // The tests that open windows run one at a time, on one message loop.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// 007's IMAP agent through the start program, against the local dovecot of tests/dovecot/up.sh.
+/// imappim's IMAP agent through the start program, against the local dovecot of tests/dovecot/up.sh.
 public class ImapAgentTests
 {
     /// Runs the start program while the user does each step, one at a time, in the newest window.

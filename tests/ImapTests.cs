@@ -6,7 +6,7 @@ using System.Text;
 using MailDomain.Imap;
 using Xunit;
 
-/// 009's IMAP client against the local dovecot of tests/dovecot/up.sh, and the parsing it rests on.
+/// GenieSDK's IMAP client against the local dovecot of tests/dovecot/up.sh, and the parsing it rests on.
 public class ImapTests
 {
     static ImapClient Connect(string password = "dictation", int port = 1143)

@@ -1,5 +1,5 @@
 /*
- * Plain stand-in for the dictation engine's SDK host objects that the dragon bar (005) drives: the
+ * Plain stand-in for the dictation engine's SDK host objects that the dragon bar drives: the
  * engine itself can't be had. It is not the engine: it holds the state the bar reads and sets,
  * answers "connected" when the bar connects and raises no engine events of its own. Only the
  * members that the bar calls are here. The namespaces that the bar names but takes nothing from

@@ -2,7 +2,7 @@
  * Stand-in for the Facebook client library, which is not served here; the social network can't be
  * had either, so this plays its part on a local store: a folder (FACEBOOK_STANDIN_DIR, by default
  * facebook-standin in the temp folder) where the login page gives out access tokens and the feed
- * posts of each token are recorded. Only the members that 002 calls.
+ * posts of each token are recorded. Only the members that velvanex calls.
  */
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 /*
  * Stand-in for the Google Drive service (v2), which can't be had here. It is not the real service:
- * one process on this machine that serves the files of a folder, for what 003 calls.
+ * one process on this machine that serves the files of a folder, for what GDrive calls.
  * - GET /drive/v2/files?q=&pageToken=&maxResults=: the files of the folder, by name, and those of
  *   its trash/ subfolder as trashed; q may be empty, "trashed=false" or "trashed=true" (else 400).
  *   A page holds maxResults files (by default the page size given at start) and, if more follow,

@@ -1,6 +1,6 @@
 /*
  * Stand-in for the Google.Apis.Drive.v2 client library, which is not served here (v3 is, with
- * another surface). It is not the real library: only what 003 calls, the listing of files, built
+ * another surface). It is not the real library: only what GDrive calls, the listing of files, built
  * on the served Google.Apis, which sends the request with the service's credential and reads the
  * JSON answer. The service's address is the setting GOOGLE_DRIVE_BASE_URI, by default the Drive
  * stand-in on this machine (stubs/GoogleDrive, http://127.0.0.1:8202/drive/v2/).

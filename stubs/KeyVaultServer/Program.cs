@@ -1,6 +1,6 @@
 /*
  * Stand-in for the key vault and its token service, which can't be had here. It is not the real
- * service: one process on this machine that answers as the vault does for what 001 calls.
+ * service: one process on this machine that answers as the vault does for what prilafen calls.
  * - The vault (plain HTTP): a request without a bearer token gets the challenge that names the
  *   token service's authority; with a token that this process issued, keys/<name>/encrypt and
  *   decrypt run RSA-OAEP with the process's own RSA key. Any other key name is not found.

@@ -1,7 +1,7 @@
 /*
  * Stand-in for Windows' in-memory data protection (System.Security.Cryptography.ProtectedMemory),
  * which Mono does not offer on this platform (PlatformNotSupportedException). It is compiled into
- * 009 in the namespace of MemoryUtilities.ProtectMemory, whose calls find it first. It is not the
+ * GenieSDK in the namespace of MemoryUtilities.ProtectMemory, whose calls find it first. It is not the
  * real thing: the bytes, a multiple of 16 long as the real one asks, are encrypted in place with
  * AES under a key that this process draws at random, and decrypted in place with the same key.
  */

@@ -3,7 +3,7 @@
  * had either, so this plays its part on a local store: a folder (TWITTER_STANDIN_DIR, by default
  * twitter-standin in the temp folder) that holds the request tokens with their PINs, the access
  * tokens it gives out and the tweets of each account. The authorization page is a file in the store
- * that shows the PIN. Only the members that 004 calls; each call sets Response as a request would.
+ * that shows the PIN. Only the members that jallatra calls; each call sets Response as a request would.
  */
 using System;
 using System.IO;

@@ -31,7 +31,7 @@ namespace jalvinia
         /// <summary>Event Logging - used to log important events
         /// \n</summary>
         EVENT_LOG,
-        /// <summary>No severity: trace lines that 007 writes under its trace key
+        /// <summary>No severity: trace lines that imappim writes under its trace key
         /// \n</summary>
         NOTSET
     };

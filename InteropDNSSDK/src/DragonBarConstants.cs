@@ -1,5 +1,5 @@
 namespace Interop.DNSSDK {
-    // The dictation SDK's type library constants that the dragon bar (005) reads. Where two names
+    // The dictation SDK's type library constants that the dragon bar reads. Where two names
     // stand for one value the bar's older and newer code use both. Bit values follow the numeric
     // masks in SmallDragonBar next to the named masks in MicView for the same menu items; a name
     // with no value in the code gets a value no other member of its enum uses.
