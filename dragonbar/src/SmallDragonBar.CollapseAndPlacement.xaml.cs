@@ -1269,7 +1269,7 @@ namespace dragonbar
                     ptPos.Y = selRect.Top + selRect.Height / 3 - _SpeechOptionsView.Height / 2;
 
                     // Make sure top stays past the caption
-                    int caption_height = GetSystemMetrics(4);
+                    int caption_height = GetSystemMetrics(SM_CYCAPTION);
 
                     if (ptPos.Y < selRect.Top + caption_height)
                         ptPos.Y = selRect.Top + caption_height;
