@@ -1131,7 +1131,6 @@ namespace dragonbar
                     PositionY = pPos.Y;
                     PositionX = pPos.X;
                 }
-                PositionY = 0;
                 _view.UpdatePosition_ThreadSafe(PositionX, PositionY, SmallDragonBar.LocationAdjustmentType.Default);
                 VerboseLog("restoreWindowPosition : New Position of modern dragon bar : X:" + PositionX.ToString() + " Y:" + PositionY.ToString());
             }
